@@ -1,0 +1,12 @@
+namespace AdColony
+{
+    /// <summary>
+    /// Gender metadata for ad requests.
+    /// </summary>
+    public enum AdMetadataGenderType
+    {
+        Unknown,
+        Male,
+        Female
+    }
+}

@@ -1,0 +1,14 @@
+namespace AdColony
+{
+    using System;
+
+    /// <summary>
+    /// Marital status metadata for ad requests.
+    /// </summary>
+    public enum AdMetadataMaritalStatusType
+    {
+        Unknown,
+        Single,
+        Married
+    }
+}

@@ -1,0 +1,11 @@
+namespace AdColony
+{
+    /// <summary>
+    /// Where a purchase engagement is shown.
+    /// </summary>
+    public enum AdsIAPEngagementType
+    {
+        AdColonyIAPEngagementEndCard,
+        AdColonyIAPEngagementOverlay
+    }
+}

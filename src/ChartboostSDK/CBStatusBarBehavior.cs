@@ -1,0 +1,12 @@
+namespace ChartboostSDK
+{
+	/// <summary>
+	/// Status bar handling options.
+	/// </summary>
+	public enum CBStatusBarBehavior
+	{
+		Ignore,
+		RespectButtons,
+		Respect,
+	}
+}

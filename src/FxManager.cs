@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class FxManager : MonoBehaviour {
+    void Start() {
+    }
+
+    void Update() {
+    }
+}
