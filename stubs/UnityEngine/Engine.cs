@@ -86,7 +86,7 @@ namespace UnityEngine {
         }
 
         static IEnumerable<T> Live<T>() {
-            return GameObject.all.ToArray().Where(g => g && g.activeInHierarchy).SelectMany(g => g.components.OfType<T>().ToArray());
+            return GameObject.all.ToArray().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<T>().ToArray());
         }
     }
 
