@@ -23,9 +23,8 @@ public class GameScene {
     public readonly GameManager gameManager;
     public readonly EnemiesArea area;
     public readonly Godzilla godzilla;
-    public readonly HitBoxDamage specialHitBox;
+    readonly HitBoxDamage specialHitBox;
     readonly GameObject world;
-    readonly GameObject assets;
 
     /// <summary>
     /// Builds the scene and runs its first frame, so that everything wakes and starts.
@@ -33,7 +32,7 @@ public class GameScene {
     public GameScene() {
         Engine.Clear();
         // Prefabs are assets, not in the scene: they sit under a hidden holder.
-        assets = new GameObject("Assets");
+        var assets = new GameObject("Assets");
         assets.SetActive(false);
         world = new GameObject("World");
 
@@ -147,10 +146,11 @@ public class GameScene {
     /// a collider is touched.
     /// </summary>
     static void Touch(HitBoxDamage hitBox, float damage, GameObject target) {
-        if (hitBox && target && target.activeInHierarchy && target.GetComponent<Collider>()) {
+        Collider collider = target ? target.GetComponent<Collider>() : null;
+        if (hitBox && collider && target.activeInHierarchy) {
             hitBox.Attack = true;
             hitBox.DamageAmount = damage;
-            hitBox.gameObject.SendMessage("OnTriggerEnter", target.GetComponent<Collider>(), SendMessageOptions.DontRequireReceiver);
+            hitBox.gameObject.SendMessage("OnTriggerEnter", collider, SendMessageOptions.DontRequireReceiver);
         }
     }
 

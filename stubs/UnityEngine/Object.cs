@@ -147,10 +147,9 @@ namespace UnityEngine {
             return transform.Tree().Where(t => t.gameObject.activeInHierarchy).SelectMany(t => t.gameObject.components.OfType<T>()).ToArray();
         }
 
-        internal bool Call(string method, params object[] args) {
+        internal void Call(string method, params object[] args) {
             MethodInfo m = GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             m?.Invoke(this, BindingFlags.DoNotWrapExceptions, null, m.GetParameters().Length == 0 ? null : args, null);
-            return m != null;
         }
     }
 
