@@ -31,9 +31,9 @@ public class Building : MonoBehaviour {
     void Start() {
         audio = GetComponent<AudioSource>();
         buildingPosition = transform.position;
-        // Roof height comes from the mesh bounds height, not the world top, so it assumes the mesh
-        // sits at its pivot base.
-        roof = new Vector3(transform.position.x, GetComponent<MeshFilter>().sharedMesh.bounds.size.y, transform.position.z);
+        // Roof height is the base height plus the mesh bounds height, so it assumes the mesh sits
+        // at its pivot base.
+        roof = new Vector3(transform.position.x, transform.position.y + GetComponent<MeshFilter>().sharedMesh.bounds.size.y, transform.position.z);
         // A child marker at the roof lets Update track how far the building has sunk, since it
         // moves with the building.
         roofPosHolder = new GameObject();

@@ -80,10 +80,10 @@ public class PlayerHealthManager : MonoBehaviour {
         if ((healthPercent > .4f) && _bar.color != fullHealthColor) {
             _bar.DOColor(fullHealthColor, 1);
         }
-        else if ((healthPercent < .4f && healthPercent > .2f) && _bar.color != lowHealthColor) {
+        else if ((healthPercent <= .4f && healthPercent > .2f) && _bar.color != lowHealthColor) {
             _bar.DOColor(lowHealthColor, 1);
         }
-        else if (healthPercent < .2f && _bar.color != alarmingHealthColor) {
+        else if (healthPercent <= .2f && _bar.color != alarmingHealthColor) {
             _bar.DOColor(alarmingHealthColor, 1);
         }
     }

@@ -68,6 +68,10 @@ public class Transformation : MonoBehaviour {
     /// other form where the old one stood.
     /// </summary>
     public IEnumerator Tranform() {
+        // The active form is hidden only while a transformation runs; a request meanwhile is ignored.
+        if (!GetActivePlayer().activeSelf) {
+            yield break;
+        }
         if (currentActivePlayer == TransformType.Gorilla) {
             Transform temp = gorillaPlayer.transform;
 
