@@ -12,5 +12,5 @@ public interface AIBehaviourInterface<T>
     void Chase();
     void Attack();
     void Dead();
-    void RecieveDamage(T DamageAmount);
+    void ReceiveDamage(T DamageAmount);
 }

@@ -14,7 +14,7 @@ public class GameManager : MonoBehaviour {
         }
     }
 
-    public void GameLoose(int delay) {
+    public void GameLose(int delay) {
         Invoke("ShowLosePanel", delay);
     }
 

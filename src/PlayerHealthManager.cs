@@ -63,7 +63,7 @@ public class PlayerHealthManager : MonoBehaviour {
             if (currentHealth <= 0) {
                 isDead = true;
                 Transformation.Instance.GetActivePlayer().GetComponent<Animator>().SetTrigger("Dead");
-                GameManager.Instance.GameLoose(1);
+                GameManager.Instance.GameLose(1);
             }
 			else if (warnUponLowHealth && (currentHealth / maxHealth) <= lowHealthThreshold) {
 				Debug.Log("--------------------------------------Checking Rewarded Video");

@@ -60,14 +60,14 @@ public class Transformation : MonoBehaviour {
     }
 
     public void DoTransform() {
-        StartCoroutine(Tranform());
+        StartCoroutine(Transform());
     }
 
     /// <summary>
     /// Hides the current form, plays the transition for animationDuration seconds, then shows the
     /// other form where the old one stood.
     /// </summary>
-    public IEnumerator Tranform() {
+    public IEnumerator Transform() {
         // The active form is hidden only while a transformation runs; a request meanwhile is ignored.
         if (!GetActivePlayer().activeSelf) {
             yield break;
