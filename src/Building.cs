@@ -115,7 +115,7 @@ public class Building : MonoBehaviour {
                     lastExplosion = PoolManager.Pools[particlesPoolName].Spawn(lastExplosionFx, buildingPosition, Quaternion.identity);
                 }
                 if (residue) {
-                    GameObject target = Instantiate(residue, buildingPosition, Quaternion.identity);
+                    Instantiate(residue, buildingPosition, Quaternion.identity);
                 }
                 // Completing tweens on this object stops a running shake from moving it after the
                 // fall.

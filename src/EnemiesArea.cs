@@ -59,9 +59,9 @@ public class EnemiesArea : MonoBehaviour {
     /// </summary>
     void SpawnEnemies(int howMany) {
         for (int i = 0; i < howMany; i++) {
-            GameObject something = Instantiate(enemyPrefabs[Random.Range(0, enemyPrefabs.Length)],
+            GameObject enemy = Instantiate(enemyPrefabs[Random.Range(0, enemyPrefabs.Length)],
                             secondarySpawnPoints[Random.Range(0, secondarySpawnPoints.Length)].position, Quaternion.identity);
-            something.transform.SetParent(transform.parent);
+            enemy.transform.SetParent(transform.parent);
         }
     }
 

@@ -28,7 +28,7 @@ public class Transformation : MonoBehaviour {
     /// <summary>
     /// The transition model is parked far away at this point when not in use.
     /// </summary>
-    Vector3 tempPos = new Vector3(1000, 1000, 1000);
+    Vector3 parkedPos = new Vector3(1000, 1000, 1000);
 
     void Awake() {
         if (Instance == null) {
@@ -39,7 +39,7 @@ public class Transformation : MonoBehaviour {
     void Start() {
 		miniMap = FindObjectOfType (typeof(bl_MiniMap)) as bl_MiniMap;
         audioPlayer = GetComponent<AudioSource>();
-        transformingObj = Instantiate(transformingObjPrefab, tempPos, Quaternion.identity);
+        transformingObj = Instantiate(transformingObjPrefab, parkedPos, Quaternion.identity);
         _animator = transformingObj.GetComponent<Animator>();
 
         // Only the starting form and its controls are active; the minimap follows it.
@@ -73,8 +73,6 @@ public class Transformation : MonoBehaviour {
             yield break;
         }
         if (currentActivePlayer == TransformType.Gorilla) {
-            Transform temp = gorillaPlayer.transform;
-
             gorillaPlayer.SetActive(false);
             // The hidden form's transform still holds its last position, so it is read after
             // deactivation.
@@ -85,7 +83,7 @@ public class Transformation : MonoBehaviour {
 
             yield return new WaitForSeconds(animationDuration);
 
-            transformingObj.transform.position = tempPos;
+            transformingObj.transform.position = parkedPos;
             transformerPlayer.SetActive(true);
             // Position is set after activation; the new form takes the old form's place and
             // facing.
@@ -109,7 +107,7 @@ public class Transformation : MonoBehaviour {
 
             yield return new WaitForSeconds(animationDuration);
 
-            transformingObj.transform.position = tempPos;
+            transformingObj.transform.position = parkedPos;
             gorillaPlayer.SetActive(true);
             gorillaPlayer.transform.position = transformerPlayer.transform.position;
             gorillaPlayer.transform.rotation = transformerPlayer.transform.rotation;
